@@ -23,6 +23,30 @@ namespace AssemblyResolution
 
         private static bool isRegistered = false;
 
+        /// <summary>
+        /// Gives the cached assembly for the requested simple name, else loads &lt;name&gt;.dll from
+        /// the program folder's Assembly\Default\ and caches it; null when there is none.
+        /// </summary>
+        private static System.Reflection.Assembly ResolveAssembly(object sender, ResolveEventArgs args)
+        {
+            string name = GetSimpleName(args.Name);
+            lock (assemblyCache)
+            {
+                System.Reflection.Assembly assembly = (System.Reflection.Assembly)assemblyCache[name];
+                if (assembly == null)
+                {
+                    string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assembly", "Default", name + ".dll");
+                    if (!System.IO.File.Exists(path))
+                    {
+                        return null;
+                    }
+                    assembly = System.Reflection.Assembly.LoadFrom(path);
+                    assemblyCache[name] = assembly;
+                }
+                return assembly;
+            }
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string GetSimpleName(string e)
         {

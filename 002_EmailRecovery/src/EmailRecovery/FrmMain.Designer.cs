@@ -6,9 +6,7 @@ namespace EmailRecovery
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
     using System.Diagnostics;
-    using PrinoVex.Mail;
     using System.Configuration;
-    using PrinoVex.PDFView;
     using log4net;
     using System.Runtime.InteropServices;
     using PrinoVex;

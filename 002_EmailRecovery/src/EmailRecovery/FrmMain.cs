@@ -1,7 +1,5 @@
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using PrinoVex.PDFView;
-using PrinoVex.Mail;
 using Redemption;
 
 using log4net;

@@ -235,14 +235,12 @@ namespace PrinoVex.Migration
 
                 TaskDoc = assigningPropertiesToMail(TaskDoc, "Form", "Task");
 
-                // The start and due dates are compared against the current instant, not checked
-                // for an unset value.
-                if (obj_Task.dtStartDate != DateTime.Now)
+                if (obj_Task.dtStartDate != DateTime.MinValue)
                 {
                     TaskDoc.AppendItemValue("StartDate", obj_Task.dtStartDate);
                 }
 
-                if (obj_Task.dtEndDate != DateTime.Now)
+                if (obj_Task.dtEndDate != DateTime.MinValue)
                 {
                     TaskDoc.AppendItemValue("DueDate", obj_Task.dtEndDate);
                 }

@@ -261,8 +261,7 @@ namespace PrinoVex.Recovery.OST
                 Entity.Contacts l_obj_Contacts = new Entity.Contacts();
                 PrinoVex.Recovery.Email.ContactItem contact = p_objContact;
                 l_obj_Contacts.strFirstName = contact.FirstName;
-                // The contact's FullName is stored in the last-name field.
-                l_obj_Contacts.strLastName = contact.FullName;
+                l_obj_Contacts.strLastName = contact.LastName;
                 l_obj_Contacts.strEmailAddress1 = contact.Email1Address;
                 l_obj_Contacts.strEmailAddress2 = contact.Email2Address;
                 l_obj_Contacts.strEmailAddress3 = contact.Email3Address;
@@ -273,9 +272,7 @@ namespace PrinoVex.Recovery.OST
                 l_obj_Contacts.strBuisnessAddressStreet = contact.BusinessAddressStreet;
                 l_obj_Contacts.strBuisnessAddressState = contact.BusinessAddressState;
                 l_obj_Contacts.strBuisnessTelNumber = contact.BusinessTelephoneNumber;
-                // This replaces the mobile number set above, so a contact's mobile number survives
-                // only when this second value is what ends up kept.
-                l_obj_Contacts.strCellPhoneNumber = contact.Business2TelephoneNumber;
+                l_obj_Contacts.strBuisness2TelNumber = contact.Business2TelephoneNumber;
                 l_obj_Contacts.strHomeAddressCountry = contact.HomeAddressCountry;
                 l_obj_Contacts.strHomeAddressCity = contact.HomeAddressCity;
                 l_obj_Contacts.strHomeAddressPostalCode = contact.HomeAddressPostalCode;
@@ -947,27 +944,23 @@ namespace PrinoVex.Recovery.OST
         #endregion
 
         #region DistList
-        /// <summary>
-        /// Takes no writer of its own. It uses the one left in obj_NSFWriter by an earlier migrate
-        /// call on this instance, and if there was none the call on it fails and is logged.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void migrateDistListToNSF(PrinoVex.Recovery.Email.DistListItem p_objDL, String p_strFilePath, String p_strFolderPath)
+        public void migrateDistListToNSF(PrinoVex.Recovery.Email.DistListItem p_objDL, String p_strFilePath, String p_strFolderPath, PrinoVex.Migration.NsfWriter p_objNSFWriter)
         {
             try
             {
+                obj_NSFWriter = p_objNSFWriter;
                 Entity.Contacts l_obj_Contacts = new Entity.Contacts();
 
                 String l_sz_tempValue = "";
                 String l_sz_distListMembers = "";
                 l_obj_Contacts.strGroupName = p_objDL.DLName;
 
-                // Each member adds only ';' because l_sz_tempValue is never changed from "". A
-                // list of 3 members yields ";;;".
                 for (int i = 0; i < p_objDL.MemberCount; i++)
                 {
                     try
                     {
+                        l_sz_tempValue = p_objDL.Members[i].Name;
                         l_sz_distListMembers = l_sz_distListMembers + l_sz_tempValue + ";";
                     }
                     catch

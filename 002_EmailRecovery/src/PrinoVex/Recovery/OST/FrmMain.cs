@@ -318,7 +318,7 @@ namespace PrinoVex.Recovery.OST
         /// Builds the tree recursively under parentNode. Folders that checkAnyValidFolder rejects
         /// are left out together with their whole subtree.
         /// </summary>
-        private bool addFolder(Folder p_ParentFolderObj, TreeNode parentNode)
+        internal bool addFolder(Folder p_ParentFolderObj, TreeNode parentNode)
         {
             try
             {
@@ -604,12 +604,12 @@ namespace PrinoVex.Recovery.OST
             {
                 if (m_bWorkInProgressFlag)
                 {
-                    Util.ShowAlert(Settings.GetSettingValue("AppName"), "You are currently using the demo version of the product. Please upgrade to full version by clicking the Buy button from menu.");
+                    Util.ShowAlert(Settings.GetSettingValue("AppName"), "Another work in progress, Please wait till it finish.");
                     return;
                 }
                 if ((m_StrFilePath == null) && (m_iSelectedOption == -1))
                 {
-                    Util.ShowAlert(Settings.GetSettingValue("AppName"), "You are currently using the demo version of the product. Please upgrade to full version by clicking the Buy button from menu.");
+                    Util.ShowAlert(Settings.GetSettingValue("AppName"), "Please load/scan the OST file before using the selected export option.");
                     return;
                 }
                 TreeNode rootNode = m_objMainCntrl.folderTree.Nodes[0];
@@ -1311,7 +1311,7 @@ namespace PrinoVex.Recovery.OST
         /// Draws the first column as a centred item-type icon in place of its text. Rows below zero
         /// are headers and are left to default painting.
         /// </summary>
-        private void contentGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        internal void contentGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
@@ -1466,7 +1466,7 @@ namespace PrinoVex.Recovery.OST
         private System.Windows.Forms.ToolStripButton Menu_ContactSupport;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
         private System.Windows.Forms.ToolStripButton Menu_Close;
-        private System.Windows.Forms.ImageList mainImages;
+        internal System.Windows.Forms.ImageList mainImages;
         private System.Windows.Forms.ToolStripMenuItem checkPrerequisiteToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton Menu_ExportAsEML;
         private System.Windows.Forms.ToolStripButton Menu_ExportAsMSG;
