@@ -64,16 +64,15 @@ namespace PrinoVex.Gadgets
                 {
                     return;
                 }
-                key.SetValue("PrerequisiteChecked", 1);
             }
             List<string> missing = new List<string>();
             if (requisite.AccessToFileSystem && !CanWriteProgramFolder())
             {
                 missing.Add("write access to the program folder");
             }
-            if (requisite.Redemption && Type.GetTypeFromProgID("Redemption.RDOSession") == null)
+            if (requisite.Redemption && Registry.ClassesRoot.OpenSubKey("Redemption.RDOSession") == null)
             {
-                missing.Add("the Outlook Redemption library (Help > Register Pre Requisite)");
+                missing.Add("the Outlook Redemption library");
             }
             if (requisite.Outlook && Registry.ClassesRoot.OpenSubKey("Outlook.Application") == null)
             {
@@ -85,6 +84,10 @@ namespace PrinoVex.Gadgets
             }
             ShowAlert(Settings.GetSettingValue("AppName"), missing.Count == 0 ? "All prerequisites are installed."
                 : "The following prerequisites are missing:" + Environment.NewLine + "- " + string.Join(Environment.NewLine + "- ", missing));
+            using (RegistryKey key = UserKey())
+            {
+                key.SetValue("PrerequisiteChecked", 1);
+            }
         }
 
         private static bool CanWriteProgramFolder()
