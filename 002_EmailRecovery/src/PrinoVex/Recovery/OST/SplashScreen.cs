@@ -24,5 +24,19 @@ namespace PrinoVex.Recovery.OST
                 Text = Settings.GetSettingValue("AppName") + "\nVersion " + Settings.GetSettingValue("Version")
             });
         }
+
+        /// <summary>
+        /// The splash is shown before any message loop runs: it handles its window's first events
+        /// itself, long enough for the window to appear and paint.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            for (int i = 0; value && i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(30);
+            }
+        }
     }
 }
