@@ -47,11 +47,12 @@ namespace PrinoVex.Recovery.Email
         [DllImport(Lib)] internal static extern int libpff_item_get_entry_value_boolean(IntPtr item, int set, uint type, out byte value, byte flags, out IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_item_get_entry_value_filetime(IntPtr item, int set, uint type, out ulong value, byte flags, out IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_item_get_entry_value_floating_point(IntPtr item, int set, uint type, out double value, byte flags, out IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_item_get_entry_multi_value(IntPtr item, int set, uint type, out IntPtr multiValue, byte flags, out IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_multi_value_get_number_of_values(IntPtr multiValue, out int count, out IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_multi_value_get_value_binary_data_size(IntPtr multiValue, int index, out UIntPtr size, out IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_multi_value_get_value_binary_data(IntPtr multiValue, int index, byte[] value, UIntPtr size, out IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_multi_value_free(ref IntPtr multiValue, out IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_item_get_record_set_by_index(IntPtr item, int index, out IntPtr recordSet, out IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_record_set_free(ref IntPtr recordSet, out IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_record_set_get_entry_by_type(IntPtr recordSet, uint type, uint valueType, out IntPtr entry, byte flags, out IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_record_entry_free(ref IntPtr entry, out IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_record_entry_get_data_size(IntPtr entry, out UIntPtr size, out IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_record_entry_get_data(IntPtr entry, byte[] data, UIntPtr size, out IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_error_sprint(IntPtr error, byte[] text, UIntPtr size);
         [DllImport(Lib)] internal static extern void libpff_error_free(ref IntPtr error);
 
@@ -151,26 +152,37 @@ namespace PrinoVex.Recovery.Email
             return value >= (ulong)DateTime.MaxValue.ToFileTimeUtc() ? DateTime.MaxValue : DateTime.FromFileTimeUtc((long)value);
         }
 
+        /// <summary>The values of a multi-valued binary property: a count, offsets, then the data.</summary>
         internal static byte[][] BinaryValues(IntPtr item, uint type)
         {
             IntPtr error;
-            IntPtr multiValue;
-            int count;
-            if (libpff_item_get_entry_multi_value(item, 0, type, out multiValue, 0, out error) != 1)
+            IntPtr recordSet;
+            IntPtr entry;
+            UIntPtr size;
+            if (libpff_item_get_record_set_by_index(item, 0, out recordSet, out error) != 1)
             {
                 FreeError(error);
                 return new byte[0][];
             }
-            libpff_multi_value_get_number_of_values(multiValue, out count, out error);
-            byte[][] values = new byte[Math.Max(count, 0)][];
-            for (int i = 0; i < values.Length; i++)
+            byte[] data = new byte[0];
+            if (libpff_record_set_get_entry_by_type(recordSet, type, 0x1102, out entry, 0, out error) == 1)
             {
-                UIntPtr size;
-                libpff_multi_value_get_value_binary_data_size(multiValue, i, out size, out error);
-                values[i] = new byte[(int)size];
-                libpff_multi_value_get_value_binary_data(multiValue, i, values[i], size, out error);
+                libpff_record_entry_get_data_size(entry, out size, out error);
+                data = new byte[(int)size];
+                libpff_record_entry_get_data(entry, data, size, out error);
+                libpff_record_entry_free(ref entry, out error);
             }
-            libpff_multi_value_free(ref multiValue, out error);
+            FreeError(error);
+            libpff_record_set_free(ref recordSet, out error);
+            int count = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
+            byte[][] values = new byte[count][];
+            for (int i = 0; i < count; i++)
+            {
+                int offset = BitConverter.ToInt32(data, 4 + 4 * i);
+                int next = i + 1 < count ? BitConverter.ToInt32(data, 8 + 4 * i) : data.Length;
+                values[i] = new byte[next - offset];
+                Array.Copy(data, offset, values[i], 0, next - offset);
+            }
             return values;
         }
 
