@@ -20,9 +20,20 @@ namespace EmailRecovery.Tests
     {
         private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
+        /// <summary>
+        /// As at the program's start: the resolver is registered, the domain's base directory ends
+        /// with a separator, and the domain has an entry assembly in the program's folder. The
+        /// runner's domain gives neither; FieldMapper builds its Attachment and temp folders on them.
+        /// </summary>
         static TestSupport()
         {
             AssemblyResolution.AssemblyLoader.RegisterResolver();
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", All).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(TestSupport).Assembly.Location, new string[0]);
+            }
         }
 
         public static string Sample(string name)
@@ -122,6 +133,14 @@ namespace EmailRecovery.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+    }
+
+    /// <summary>The test assembly's entry point, run only to give the domain its entry assembly.</summary>
+    public static class Program
+    {
+        public static void Main()
+        {
         }
     }
 }

@@ -563,7 +563,7 @@ namespace PrinoVex.Recovery.OST
             String l_strPath = p_strDir + "\\" + l_strName;
             // The trailing separator is what makes the prefix test exact. Without it, a folder
             // named "Attachment2" would also pass as lying under "Attachment".
-            String l_strBase = Path.GetFullPath(p_strDir).TrimEnd('\\') + "\\";
+            String l_strBase = Path.GetFullPath(p_strDir.TrimEnd('\\') + "\\");
             if (!Path.GetFullPath(l_strPath).StartsWith(l_strBase, StringComparison.OrdinalIgnoreCase))
                 throw new IOException("Invalid attachment file name: " + p_strFileName);
             return l_strPath;
