@@ -131,6 +131,7 @@ namespace EmailRecovery.Tests
         [Fact]
         public void RecentFilesKeepTheLastFilesFirstAndReopenFromTheMenu()
         {
+            PrinoVex.Recovery.OST.FrmMain form = NewForm<PrinoVex.Recovery.OST.FrmMain>();
             using (RegistryKey key = PrinoVex.Gadgets.Util.UserKey())
             {
                 key.DeleteSubKeyTree("RecentFiles", false);
@@ -143,7 +144,6 @@ namespace EmailRecovery.Tests
             }
             Assert.Equal(new[] { "c.ost", "dist-list.ost", "e.ost", "d.ost", "b.ost" }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => Path.GetFileName(i.Text)).ToArray());
 
-            PrinoVex.Recovery.OST.FrmMain form = NewForm<PrinoVex.Recovery.OST.FrmMain>();
             Call(form, "initWelcomeCntrl");
             ToolStripMenuItem recent = (ToolStripMenuItem)Get(form, "toolStripMenuItemRecentFiles");
             Set(form, "m_method", new RecentFiles.MethodToCall((s, e) => Call(form, "RecentFiles_Click", s, e)));

@@ -60,11 +60,11 @@ namespace EmailRecovery.Tests
         [Fact]
         public void ThePrerequisiteReportShowsOnTheFirstStartOnlyAndFromTheMenuAlways()
         {
+            EmailRecovery.FrmMain form = NewForm<EmailRecovery.FrmMain>();
             using (RegistryKey key = PrinoVex.Gadgets.Util.UserKey())
             {
                 key.DeleteValue("PrerequisiteChecked", false);
             }
-            EmailRecovery.FrmMain form = NewForm<EmailRecovery.FrmMain>();
             string report = Answer(() => Call(form, "checkPrerequisite", true)).Single();
             Assert.StartsWith("The following prerequisites are missing:", report);
             Assert.Contains("- Microsoft Outlook", report);

@@ -24,9 +24,11 @@ namespace EmailRecovery.Tests
         /// As at the program's start: the resolver is registered, the domain's base directory ends
         /// with a separator, and the domain has an entry assembly in the program's folder. The
         /// runner's domain gives neither; FieldMapper builds its Attachment and temp folders on them.
+        /// The per-user registry (recent files, prerequisite flag) is kept in a temporary folder.
         /// </summary>
         static TestSupport()
         {
+            typeof(Microsoft.Win32.Registry).Assembly.GetType("Microsoft.Win32.KeyHandler").GetField("user_store", All).SetValue(null, Path.Combine(TempDir(), "registry"));
             AssemblyResolution.AssemblyLoader.RegisterResolver();
             AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", All).GetValue(AppDomain.CurrentDomain);
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
