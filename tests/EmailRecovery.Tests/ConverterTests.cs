@@ -158,11 +158,21 @@ namespace EmailRecovery.Tests
         }
 
         [Fact]
-        public void TheDemoAnswersSaveAsWithTheDemoMessage()
+        public void TheDemoShowsItsNoticeAndAnswersSaveAsWithTheDemoMessage()
         {
             PrinoVex.Recovery.OST.FrmMain form = NewForm<PrinoVex.Recovery.OST.FrmMain>();
+            Assert.Equal(new[] { "This is demo version of PrinoVex OST Recovery. It allows you to preview the emails." }, Answer(() => Call(form, "showDemoMessage")));
             Assert.Equal(new[] { "You are currently using the demo version of the product. Please upgrade to full version by clicking the Buy button from menu." },
                 Answer(() => Call(form, "saveAsEMLToolStripMenuItem_Click", null, EventArgs.Empty)));
+        }
+
+        [Fact]
+        public void TheWelcomePagesOpenLinkAsksForAFile()
+        {
+            PrinoVex.Recovery.OST.FrmMain form = NewForm<PrinoVex.Recovery.OST.FrmMain>();
+            Call(form, "initWelcomeCntrl");
+            LinkLabel open = ((WelCome)Get(form, "m_objWelcomeCntrl")).Controls.OfType<LinkLabel>().First();
+            Assert.Equal(new[] { "Open File" }, Answer(() => Call(open, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(open.Links[0])), DialogResult.Cancel));
         }
     }
 }
