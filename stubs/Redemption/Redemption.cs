@@ -326,7 +326,7 @@ namespace Redemption
             DateTime date = SentOn != DateTime.MinValue ? SentOn : ReceivedTime;
             if (date != DateTime.MinValue)
             {
-                message.Date = new DateTimeOffset(DateTime.SpecifyKind(date, DateTimeKind.Utc));
+                message.Date = new DateTimeOffset(date);
             }
             message.Headers.Add("X-Message-Class", MessageClass);
             message.Importance = Importance == 0 ? MessageImportance.Low : Importance == 2 ? MessageImportance.High : MessageImportance.Normal;
