@@ -92,12 +92,12 @@ namespace PrinoVex.Recovery.Email
             UIntPtr size;
             if (libpff_item_get_entry_value_utf8_string_size(item, set, type, out size, 0, out error) != 1)
             {
-                FreeError(error);
+                FreeError(ref error);
                 return null;
             }
             byte[] value = new byte[(int)size];
             libpff_item_get_entry_value_utf8_string(item, set, type, value, size, 0, out error);
-            FreeError(error);
+            FreeError(ref error);
             string text = Utf8(value);
             // A subject that holds a prefix starts with 0x01 and the prefix length.
             return text.Length >= 2 && text[0] == '\u0001' ? text.Substring(2) : text;
@@ -109,7 +109,7 @@ namespace PrinoVex.Recovery.Email
             uint value;
             if (libpff_item_get_entry_value_32bit(item, set, type, out value, 0, out error) != 1)
             {
-                FreeError(error);
+                FreeError(ref error);
                 return unset;
             }
             return (int)value;
@@ -121,7 +121,7 @@ namespace PrinoVex.Recovery.Email
             byte value;
             if (libpff_item_get_entry_value_boolean(item, 0, type, out value, 0, out error) != 1)
             {
-                FreeError(error);
+                FreeError(ref error);
                 return false;
             }
             return value != 0;
@@ -133,7 +133,7 @@ namespace PrinoVex.Recovery.Email
             double value;
             if (libpff_item_get_entry_value_floating_point(item, 0, type, out value, 0, out error) != 1)
             {
-                FreeError(error);
+                FreeError(ref error);
                 return 0;
             }
             return value;
@@ -146,7 +146,7 @@ namespace PrinoVex.Recovery.Email
             ulong value;
             if (libpff_item_get_entry_value_filetime(item, 0, type, out value, 0, out error) != 1 || value == 0)
             {
-                FreeError(error);
+                FreeError(ref error);
                 return DateTime.MinValue;
             }
             return value >= (ulong)DateTime.MaxValue.ToFileTimeUtc() ? DateTime.MaxValue : DateTime.FromFileTimeUtc((long)value);
@@ -161,7 +161,7 @@ namespace PrinoVex.Recovery.Email
             UIntPtr size;
             if (libpff_item_get_record_set_by_index(item, 0, out recordSet, out error) != 1)
             {
-                FreeError(error);
+                FreeError(ref error);
                 return new byte[0][];
             }
             byte[] data = new byte[0];
@@ -172,7 +172,7 @@ namespace PrinoVex.Recovery.Email
                 libpff_record_entry_get_data(entry, data, size, out error);
                 libpff_record_entry_free(ref entry, out error);
             }
-            FreeError(error);
+            FreeError(ref error);
             libpff_record_set_free(ref recordSet, out error);
             int count = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
             byte[][] values = new byte[count][];
@@ -186,7 +186,7 @@ namespace PrinoVex.Recovery.Email
             return values;
         }
 
-        internal static void FreeError(IntPtr error)
+        internal static void FreeError(ref IntPtr error)
         {
             if (error != IntPtr.Zero)
             {

@@ -45,7 +45,7 @@ namespace PrinoVex.Recovery.Email
             }
             if (LibPff.libpff_check_file_signature(path, out error) != 1)
             {
-                LibPff.FreeError(error);
+                LibPff.FreeError(ref error);
                 m_RecoveryError = "The file " + path + " is not a PST or OST mail store.";
                 return false;
             }
@@ -56,7 +56,7 @@ namespace PrinoVex.Recovery.Email
             }
             byte type;
             LibPff.libpff_file_get_type(file, out type, out error);
-            LibPff.FreeError(error);
+            LibPff.FreeError(ref error);
             CloseFile(ref file);
             reader = type == 32 ? new PSTReader32Bit() : new PSTReaderManager();
             return true;
@@ -184,7 +184,7 @@ namespace PrinoVex.Recovery.Email
             {
                 LibPff.libpff_folder_get_number_of_sub_messages(handle, out items, out error);
             }
-            LibPff.FreeError(error);
+            LibPff.FreeError(ref error);
             return new Folder
             {
                 Handle = handle,
@@ -370,7 +370,7 @@ namespace PrinoVex.Recovery.Email
                 LibPff.libpff_message_get_rtf_body(m, body, size, out error);
                 item.RTFBody = Encoding.GetEncoding(28591).GetString(body).TrimEnd('\0');
             }
-            LibPff.FreeError(error);
+            LibPff.FreeError(ref error);
             item.Recipients = ReadRecipients(m);
             item.Attachments = ReadAttachments(m);
         }
@@ -383,7 +383,7 @@ namespace PrinoVex.Recovery.Email
             List<Recipient> list = new List<Recipient>();
             if (LibPff.libpff_message_get_recipients(m, out recipients, out error) != 1)
             {
-                LibPff.FreeError(error);
+                LibPff.FreeError(ref error);
                 return list;
             }
             LibPff.libpff_item_get_number_of_record_sets(recipients, out count, out error);
@@ -427,7 +427,7 @@ namespace PrinoVex.Recovery.Email
                         AsArray = data
                     });
                 }
-                LibPff.FreeError(error);
+                LibPff.FreeError(ref error);
                 LibPff.Free(ref attachment);
             }
             return list;
