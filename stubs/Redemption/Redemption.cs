@@ -202,11 +202,6 @@ namespace Redemption
             return recipient;
         }
 
-        public int Count
-        {
-            get { return m_Recipients.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_Recipients.GetEnumerator();
@@ -231,11 +226,6 @@ namespace Redemption
             RDOAttachment attachment = new RDOAttachment { FileName = string.IsNullOrEmpty(name) ? Path.GetFileName((string)Source) : name, Data = data };
             m_Attachments.Add(attachment);
             return attachment;
-        }
-
-        public int Count
-        {
-            get { return m_Attachments.Count; }
         }
 
         public IEnumerator GetEnumerator()

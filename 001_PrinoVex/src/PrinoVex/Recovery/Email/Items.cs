@@ -30,7 +30,6 @@ namespace PrinoVex.Recovery.Email
     /// </summary>
     public abstract class OutlookItem
     {
-        public string MessageClass { get; set; }
         public string Subject { get; set; }
         public string Body { get; set; }
         public string RTFBody { get; set; }
@@ -41,7 +40,6 @@ namespace PrinoVex.Recovery.Email
         public string SenderEmailAddress { get; set; }
         public string To { get; set; }
         public string CC { get; set; }
-        public string BCC { get; set; }
         public List<Recipient> Recipients { get; set; }
         public DateTime ReceivedTime { get; set; }
         public DateTime SentOn { get; set; }
@@ -134,7 +132,6 @@ namespace PrinoVex.Recovery.Email
         public DateTime EndUTC { get; set; }
         public string Location { get; set; }
         public string RecurrencePattern { get; set; }
-        public bool IsRecurring { get; set; }
         public bool AllDayEvent { get; set; }
         public int BusyStatus { get; set; }
         public bool ReminderSet { get; set; }

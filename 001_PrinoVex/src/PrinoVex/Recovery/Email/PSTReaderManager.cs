@@ -312,7 +312,7 @@ namespace PrinoVex.Recovery.Email
                 type = 4;
                 item = new EmailItem();
             }
-            ReadCommon(m, item, messageClass);
+            ReadCommon(m, item);
             return item;
         }
 
@@ -326,17 +326,15 @@ namespace PrinoVex.Recovery.Email
             return utc == DateTime.MinValue || utc == DateTime.MaxValue ? utc : utc.ToLocalTime();
         }
 
-        private static void ReadCommon(IntPtr m, OutlookItem item, string messageClass)
+        private static void ReadCommon(IntPtr m, OutlookItem item)
         {
             IntPtr error;
             UIntPtr size;
-            item.MessageClass = messageClass;
             item.Subject = LibPff.String(m, 0x0037) ?? "";
             item.SenderName = LibPff.String(m, 0x0c1a) ?? LibPff.String(m, 0x0042);
             item.SenderEmailAddress = LibPff.String(m, 0x5d01) ?? LibPff.String(m, 0x0c1f);
             item.To = LibPff.String(m, 0x0e04);
             item.CC = LibPff.String(m, 0x0e03);
-            item.BCC = LibPff.String(m, 0x0e02);
             item.SentOn = Local(LibPff.Time(m, 0x0039));
             item.ReceivedTime = Local(LibPff.Time(m, 0x0e06));
             item.CreationTime = Local(LibPff.Time(m, 0x3007));
@@ -487,7 +485,6 @@ namespace PrinoVex.Recovery.Email
                 Location = LibPff.String(m, 0x8208) ?? "",
                 BusyStatus = LibPff.Int(m, 0x8205),
                 AllDayEvent = LibPff.Bool(m, 0x8215),
-                IsRecurring = LibPff.Bool(m, 0x8223),
                 RecurrencePattern = LibPff.String(m, 0x8232) ?? "",
                 ReminderSet = LibPff.Bool(m, 0x8503),
                 ReminderMinutesBeforeStart = LibPff.Int(m, 0x8501),
