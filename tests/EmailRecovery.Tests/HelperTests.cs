@@ -90,10 +90,17 @@ namespace EmailRecovery.Tests
         [Fact]
         public void RegisteringThePrerequisitesEndsInAMessage()
         {
-            Environment.CurrentDirectory = TempDir();
+            string dir = TempDir();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "regsvr32.exe"), Path.Combine(dir, "regsvr32.exe"));
+            Environment.CurrentDirectory = dir;
             PrinoVex.Recovery.OST.FrmMain form = NewForm<PrinoVex.Recovery.OST.FrmMain>();
-            string message = Answer(() => Call(form, "registerPreRequisiteToolStripMenuItem_Click", null, EventArgs.Empty)).Single();
-            Assert.StartsWith("Unable to register the Outlook component", message);
+            Assert.Equal(new[] { "Unable to register the Outlook component (exit code 3)." },
+                Answer(() => Call(form, "registerPreRequisiteToolStripMenuItem_Click", null, EventArgs.Empty)));
+            Directory.CreateDirectory(Path.Combine(dir, "C:/Program Files/Common Files/Common Apps"));
+            File.WriteAllText(Path.Combine(dir, "C:/Program Files/Common Files/Common Apps/Redemption.dll"), "");
+            Assert.Equal(new[] { "The Outlook component is registered." },
+                Answer(() => Call(form, "registerPreRequisiteToolStripMenuItem_Click", null, EventArgs.Empty)));
+            Assert.EndsWith(@" C:\Program Files\Common Files\Common Apps\Redemption.dll", File.ReadAllText(Path.Combine(dir, "regsvr32.log")).TrimEnd());
         }
     }
 }
