@@ -84,6 +84,7 @@ namespace EmailRecovery.Tests
             Assert.Equal(new[] { "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue." }, RecoverAs(form, 2, target));
             Assert.Equal("Export completed successfully.", statuses.Last().StrStatus);
             Assert.IsType<WelCome>(((Panel)Get(form, "panelForUsrControl")).Controls.Cast<Control>().Single());
+            Assert.False(((ToolStripItem)Get(form, "Menu_ExportAsEML")).Enabled);
 
             string root = Directory.GetDirectories(target).Single();
             Assert.StartsWith("PrinoVex OST Recovery_", Path.GetFileName(root));

@@ -82,6 +82,43 @@ namespace EmailRecovery.Tests
         }
 
         [Fact]
+        public void AMailInATopLevelFolderIsFiledThereWithEachOfItsSameNamedAttachments()
+        {
+            EmailItem mail = new EmailItem { Subject = "Two notes", Body = "See both.", InternetCodepage = -1, Attachments = new System.Collections.ArrayList
+            {
+                new Attachment { FileName = "note.txt", AsArray = new byte[3] },
+                new Attachment { FileName = "note.txt", AsArray = new byte[5] }
+            } };
+            string doc = Write((mapper, nsf) => mapper.migrateEmailItemToNSF(mail, false, nsf, "Inbox", new PrinoVex.Migration.NsfWriter())).Single();
+            Assert.Contains("  Attachment (embedded): note.txt (3 bytes)\n", doc);
+            Assert.Contains("  Attachment (embedded): note.txt (5 bytes)\n", doc);
+            Assert.Contains("  $Folder: Inbox", doc);
+        }
+
+        [Fact]
+        public void AnHtmlBodyIsReadInTheCharsetItDeclares()
+        {
+            byte[] latin1 = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes("<html><head><meta charset=\"iso-8859-1\"></head><body>Caf\u00e9 au lait</body></html>");
+            byte[] utf8 = System.Text.Encoding.UTF8.GetBytes("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8;\"></head><body>Tee</body></html>");
+            string[] docs = Write((mapper, nsf) =>
+            {
+                mapper.migrateEmailItemToNSF(new EmailItem { Subject = "Latin", ByteArrHtmlBody = latin1, InternetCodepage = -1 }, false, nsf, "Top\\Inbox", new PrinoVex.Migration.NsfWriter());
+                mapper.migrateEmailItemToNSF(new EmailItem { Subject = "Unicode", ByteArrHtmlBody = utf8, InternetCodepage = -1 }, false, nsf, "Top\\Inbox", new PrinoVex.Migration.NsfWriter());
+            });
+            Assert.Equal(2, docs.Length);
+            Assert.Matches("\n  Body:\\s+Caf\u00e9 au lait", docs[0]);
+            Assert.Matches("\n  Body:\\s+Tee", docs[1]);
+        }
+
+        [Fact]
+        public void ADestinationThatCannotBeCreatedLeavesTheWriterNoTemplateToWriteInto()
+        {
+            PrinoVex.Migration.NsfWriter writer = new PrinoVex.Migration.NsfWriter();
+            writer.writeMailToNsf(new Entity.Mail { strFolderName = "Top\\Inbox", strSubject = "Lost" }, Path.Combine(TempDir(), "missing", "converted.nsf"), "0");
+            Assert.Null(Get(writer, "m_NotesDatabase"));
+        }
+
+        [Fact]
         public void ATaskGetsStartAndDueDatesOnlyWhenItHasThem()
         {
             TaskItem undated = new TaskItem { Subject = "Undated", StartDate = DateTime.MinValue, DueDate = DateTime.MinValue };

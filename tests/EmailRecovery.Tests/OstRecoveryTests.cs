@@ -43,6 +43,7 @@ namespace EmailRecovery.Tests
             TreeNode root = ((TreeView)Get(form, "folderTree")).Nodes.Cast<TreeNode>().Single();
             Assert.Equal("Top of Outlook data file", root.Text);
             Assert.Equal(new[] { "Deleted Items", "Sample1" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Assert.True(((ToolStripItem)Get(form, "Menu_ExportPST")).Enabled);
 
             DataGridViewRow row = Select(form, "Sample1").Rows.Cast<DataGridViewRow>().Single();
             Assert.Equal(new object[] { "IPM.Note", "Terry Mahaffey", "Here is a sample message" }, row.Cells.Cast<DataGridViewCell>().Take(3).Select(c => c.Value));
@@ -68,6 +69,18 @@ namespace EmailRecovery.Tests
             Assert.Equal(new DateTime(2016, 8, 2, 15, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(), appointment.Cells["Start"].Value);
             Assert.Equal(new DateTime(2016, 8, 2, 15, 30, 0, DateTimeKind.Utc).ToLocalTime().ToString(), appointment.Cells["End"].Value);
             Assert.Equal("every Tuesday from 8:00 AM to 8:30 AM", appointment.Cells["RecurrencePattern"].Value);
+        }
+
+        [Fact]
+        public void ACheckedFolderIsASelectionWhetherOrNotItsSubfoldersAreChecked()
+        {
+            TreeNode root = new TreeNode("Top of Personal Folders");
+            TreeNode inbox = root.Nodes.Add("Inbox");
+            inbox.Nodes.Add("Projects");
+            inbox.Checked = true;
+            Assert.True((bool)Call(typeof(EmailRecovery.FrmMain), "checkAnySelectedNode", root));
+            inbox.Checked = false;
+            Assert.False((bool)Call(typeof(EmailRecovery.FrmMain), "checkAnySelectedNode", root));
         }
 
         [Fact]

@@ -910,7 +910,8 @@ namespace EmailRecovery
                 /// </summary>
                 m_objLogFile.Fatal( ex.Message );
                 m_objLogFile.Fatal( ex.StackTrace );
-                return true;
+                m_bWorkInProgressFlag = false;
+                return false;
             }
         }
         private void scanThread_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -953,6 +954,7 @@ namespace EmailRecovery
                 /// </summary>
                 m_objLogFile.Fatal( ex.Message );
                 m_objLogFile.Fatal( ex.StackTrace );
+                m_strDisplayMsg = "Failed to Recover : " + ex.Message;
                 return;
             }
         }
@@ -1105,7 +1107,7 @@ namespace EmailRecovery
 
                 if (null != p_TopOFPersonalFolder)
                 {
-                    TreeRootNode.Text = folderobj.Name;
+                    TreeRootNode.Text = p_TopOFPersonalFolder.Name;
                     TreeRootNode.Tag = p_TopOFPersonalFolder;
                 }
                 TreeRootNode.ToolTipText = "Top of Personal Folders";
@@ -1761,6 +1763,7 @@ namespace EmailRecovery
                             {
                                 mailObj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(mailObj);
                         }
                         else if (type == 1)
                         {
@@ -1769,6 +1772,7 @@ namespace EmailRecovery
                             {
                                 contobj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(contobj);
                         }
                         else if (type == 2)
                         {
@@ -1777,6 +1781,7 @@ namespace EmailRecovery
                             {
                                 apptobj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(apptobj);
                         }
                         else if (type == 5)
                         {
@@ -1785,6 +1790,7 @@ namespace EmailRecovery
                             {
                                 noteObj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(noteObj);
                         }
                         else if (type == 6)
                         {
@@ -1793,6 +1799,7 @@ namespace EmailRecovery
                             {
                                 taskObj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(taskObj);
                         }
                         else if (type == 13)
                         {
@@ -1801,6 +1808,7 @@ namespace EmailRecovery
                             {
                                 journalObj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(journalObj);
                         }
                         else if (type == 3)
                         {
@@ -1809,6 +1817,7 @@ namespace EmailRecovery
                             {
                                 distObj.SaveAs(itemName, m_iExportAsOption);
                             }
+                            Marshal.ReleaseComObject(distObj);
                         }
                     }
                     catch (Exception ex)
@@ -2107,7 +2116,7 @@ namespace EmailRecovery
                     {
                         bSelection = true;
                     }
-                    if (node.Nodes[i].Nodes.Count > 0)
+                    else if (node.Nodes[i].Nodes.Count > 0)
                     {
                         bSelection = checkAnySelectedNode(node.Nodes[i]);
                     }
@@ -2613,7 +2622,7 @@ namespace EmailRecovery
 
             if ((ExportNodeAsEML(parentNode, dir) == true) && (m_strDisplayMsg == ""))
             {
-                if (exportThread.CancellationPending == false)
+                if (exportThreadAsEML.CancellationPending == false)
                 {
                     m_strDisplayMsg = "Export completed successfully.";
                 }
@@ -2624,7 +2633,7 @@ namespace EmailRecovery
             }
             else
             {
-                if (exportThread.CancellationPending == true)
+                if (exportThreadAsEML.CancellationPending == true)
                 {
                     m_strDisplayMsg = "Export aborted by user.";
                 }
@@ -2641,6 +2650,7 @@ namespace EmailRecovery
                     session.Logoff();
                 }
             }
+            System.IO.File.Delete(m_strTempPSTFilePath);
             oStore = null;
             session = null;
             return;
@@ -2853,7 +2863,7 @@ namespace EmailRecovery
 
             if ((ExportNodeAsMSG(parentNode, dir) == true) && (m_strDisplayMsg == ""))
             {
-                if (exportThread.CancellationPending == false)
+                if (exportThreadAsMSG.CancellationPending == false)
                 {
                     m_strDisplayMsg = "Export completed successfully.";
                 }
@@ -2864,7 +2874,7 @@ namespace EmailRecovery
             }
             else
             {
-                if (exportThread.CancellationPending == true)
+                if (exportThreadAsMSG.CancellationPending == true)
                 {
                     m_strDisplayMsg = "Export aborted by user.";
                 }
@@ -2881,6 +2891,7 @@ namespace EmailRecovery
                     session.Logoff();
                 }
             }
+            System.IO.File.Delete(m_strTempPSTFilePath);
             oStore = null;
             session = null;
             return;
@@ -2935,7 +2946,7 @@ namespace EmailRecovery
             {
                 i = 0;
                 exportThread.CancelAsync();
-                while (scanThread.CancellationPending == true && i++ < 60)
+                while (exportThread.CancellationPending == true && i++ < 60)
                 {
                     System.Threading.Thread.Sleep(50);
                 }
@@ -3907,6 +3918,7 @@ namespace EmailRecovery
                 recoverAsMSGToolStripMenuItem.Enabled = true;
                 closeToolStripMenuItem.Enabled = true;
                 Menu_SaveScan.Enabled = true;
+                Menu_ExportPST.Enabled = true;
                 Menu_ExportAsEML.Enabled = true;
                 Menu_ExportAsMSG.Enabled = true;
                 Menu_Close.Enabled = true;

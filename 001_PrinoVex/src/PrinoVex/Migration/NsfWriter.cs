@@ -59,11 +59,10 @@ namespace PrinoVex.Migration
 
                 strFolderPath = p_objMail.strFolderName;
 
-                // Takes the last segment of the folder path by cutting at the last backslash and
-                // dropping that one leading character. For "Inbox\Projects" this gives "Projects".
-                // A path with no backslash makes Substring(-1) throw, and the catch below logs it.
-                // A null folder name also throws here, before the empty-path check further down.
-                string strFolderName = strFolderPath.Substring(strFolderPath.LastIndexOf("\\")).Remove(0, Path.PathSeparator.ToString().Length);
+                // Takes the last segment of the folder path, after the last backslash. For
+                // "Inbox\Projects" this gives "Projects"; a path with no backslash is its own last
+                // segment. A null folder name throws here, before the empty-path check further down.
+                string strFolderName = strFolderPath.Substring(strFolderPath.LastIndexOf("\\") + 1);
 
                 if (!string.IsNullOrEmpty(strFolderPath))
                 {
@@ -1080,7 +1079,8 @@ namespace PrinoVex.Migration
             {
                 // A missing destination file is created as a copy of the client's default mail
                 // template. An existing file is opened instead. Either way the result is also kept
-                // in m_NotesDatabase, which is what gets returned, even after an error.
+                // in m_NotesDatabase, which is what gets returned. After an error it is null, so
+                // nothing is written into the template.
                 if (!File.Exists(p_strDestinationPath))
                 {
                     mailDBNAme = m_LotesNotesSession.GetEnvironmentString("DefaultMailTemplate", true);
@@ -1101,6 +1101,7 @@ namespace PrinoVex.Migration
                 m_objLogFile.Error("Function:: NsfWriter->CreateNSF");
                 m_objLogFile.Error("Message: " + exc.Message);
                 m_objLogFile.Error("StackTrace : " + Environment.NewLine + exc.StackTrace);
+                m_NotesDatabase = null;
             }
             return m_NotesDatabase;
         }
@@ -1126,6 +1127,7 @@ namespace PrinoVex.Migration
                     strLotusNotesVer = objRegKey.GetValue(value).ToString();
                     break;
                 }
+                objRegKey.Close();
 
             }
             catch (Exception exc)
@@ -1336,6 +1338,7 @@ namespace PrinoVex.Migration
             {
                 m_objLogFile.Error("NsfWriter class -> createJournalNSF() : " + exc.Message);
                 m_objLogFile.Error("NsfWriter class -> createJournalNSF() : " + exc.StackTrace);
+                m_NotesDatabase = null;
             }
             return m_NotesDatabase;
         }
@@ -1364,7 +1367,7 @@ namespace PrinoVex.Migration
                 MailDoc = assigningPropertiesToMail(MailDoc, "DairyDate", p_objJournal.dtStart.ToString());
                 MailDoc = assigningPropertiesToMail(MailDoc, "DiaryDate", p_objJournal.dtStart.ToString());
                 MailDoc = assigningPropertiesToMail(MailDoc, "TimeCreated", p_objJournal.dtStart.ToString());
-                MailDoc = assigningPropertiesToMail(MailDoc, "Catagories", p_objJournal.strType);
+                MailDoc = assigningPropertiesToMail(MailDoc, "Categories", p_objJournal.strType);
 
                 #endregion
 
@@ -1578,6 +1581,7 @@ namespace PrinoVex.Migration
             {
                 m_objLogFile.Error("NsfWriter class -> loadDominoAssembly() : " + exc.Message);
                 m_objLogFile.Error("NsfWriter class -> loadDominoAssembly() : " + exc.StackTrace);
+                m_NotesDatabase = null;
             }
             return m_NotesDatabase;
         }

@@ -85,24 +85,16 @@ namespace PrinoVex.Recovery.OST
                     int count = 0;
                     if (c_position != -1)
                     {
-                        // Skip past "charset=" so the name starts at its first character. The end
-                        // search starts one character later, so a quote right after the '=' is
-                        // passed over. For example, charset="utf-8" gives c_position at the
-                        // opening quote and endposition at the closing one; Substring then yields
-                        // "utf-8 (still holding the opening quote).
+                        // Skip past "charset=", and past a quote right after the '=', so the name
+                        // starts at its first character. For example, charset="utf-8" gives
+                        // c_position at the 'u' and endposition at the closing quote.
                         c_position += charcheck.Length;
+                        if (c_position < l_s_htmlBody.Length && l_s_htmlBody[c_position] == '"')
+                            c_position++;
 
-                        // The end of the charset name is taken from the first of three delimiters
-                        // found, tried in the fixed order quote, semicolon, space. A quote later
-                        // in the body wins over a nearer semicolon, so the order of these searches
-                        // decides what the name becomes.
-                        endposition = l_s_htmlBody.IndexOf("\"", c_position + 1);
-
-                        if (endposition == -1)
-                            endposition = l_s_htmlBody.IndexOf(";", c_position + 1);
-
-                        if (endposition == -1)
-                            endposition = l_s_htmlBody.IndexOf(" ", c_position + 1);
+                        // The end of the charset name is the nearest of the three delimiters
+                        // quote, semicolon and space.
+                        endposition = l_s_htmlBody.IndexOfAny(new char[] { '"', ';', ' ' }, c_position);
 
                         // count stays 0 when no delimiter is found, and then charset stays empty
                         // and falls through to UTF-8 below.
@@ -155,15 +147,17 @@ namespace PrinoVex.Recovery.OST
                     // Every item type writes to this same fixed Temp.rtf, so two conversions
                     // running at once would overwrite each other's input. Close must come before
                     // ParseRtf opens the file, or the text may not have been written out yet.
-                    StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf");
-                    l_tw.Write(p_ItemObj.RTFBody);
-                    l_tw.Close();
+                    using (StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf"))
+                    {
+                        l_tw.Write(p_ItemObj.RTFBody);
+                        l_tw.Close();
+                    }
 
                     RtfVisualImageAdapter l_s_image_adapter = new RtfVisualImageAdapter(settings.ImageFileNamePattern, settings.ImageFormat);
 
                     // ParseRtf, InterpretRtf and ConvertHmtl each return null on failure rather
-                    // than throw. A null then reaches StripHTML, which returns "" for it, so a
-                    // broken RTF body becomes an empty body instead of an error.
+                    // than throw (ParseRtf logs it). A null then reaches StripHTML, which returns
+                    // "" for it, so a broken RTF body becomes an empty body instead of an error.
                     IRtfGroup rtfStructure = ParseRtf(l_s_BaseDirectory + "\\Temp.rtf");
                     IRtfDocument rtfDocument = InterpretRtf(rtfStructure, l_s_image_adapter);
                     string body = ConvertHmtl(rtfDocument, l_s_image_adapter);
@@ -190,8 +184,7 @@ namespace PrinoVex.Recovery.OST
                     String attFileName;
                     Byte[] allAttachmentData;
                     // One bad attachment must not drop the rest or the mail, so each one is
-                    // handled on its own. A write failure is skipped silently; any other failure
-                    // is logged and the loop goes on.
+                    // handled on its own. A failure is logged and the loop goes on.
                     foreach (PrinoVex.Recovery.Email.Attachment att in p_ItemObj.Attachments)
                     {
                         try
@@ -201,9 +194,9 @@ namespace PrinoVex.Recovery.OST
                             attFileName = att.FileName;
 
                             // All item types share this one folder, and the file is named only
-                            // from the attachment name. Two attachments with the same name, from
-                            // the same item or different items, overwrite each other on disk,
-                            // while both records still point to that one path.
+                            // from the attachment name. A name that is already on disk goes into a
+                            // numbered subfolder (see GetAttachmentPath), so two attachments with
+                            // the same name keep their own data.
                             String tempDir = AppDomain.CurrentDomain.BaseDirectory + "Attachment";
 
                             if (!Directory.Exists(tempDir))
@@ -212,12 +205,12 @@ namespace PrinoVex.Recovery.OST
                             try
                             {
                                 // Throws for a name that would resolve outside the folder. The
-                                // inner catch skips that attachment without a log entry.
+                                // inner catch logs and skips that attachment.
                                 attPath = GetAttachmentPath(tempDir, attFileName);
                                 File.WriteAllBytes(attPath, allAttachmentData);
                                 l_obj_Mail1.obj_arrAttachmentPath.Add(attPath);
                             }
-                            catch (Exception) { continue; }
+                            catch (Exception e) { MainControl.m_objLogFile.Error(e.Message); continue; }
                         }
                         catch (Exception e)
                         {
@@ -323,7 +316,7 @@ namespace PrinoVex.Recovery.OST
                                 File.WriteAllBytes(attPath, allAttachmentData);
                                 l_obj_Contacts.obj_arrContactAttchPath.Add(attPath);
                             }
-                            catch (Exception) { continue; }
+                            catch (Exception e) { MainControl.m_objLogFile.Error(e.Message); continue; }
                         }
                         catch (Exception e)
                         {
@@ -495,11 +488,20 @@ namespace PrinoVex.Recovery.OST
                          @"&reg;", "(r)",
                          System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
-                // Any entity not handled above is dropped. It matches '&' plus 2–6 characters plus
-                // ';', so text such as "a&b;" is cut as well. This must come after the named rules
-                // so they still get their turn.
                 result = System.Text.RegularExpressions.Regex.Replace(result,
-                         @"&(.{2,6});", string.Empty,
+                         @"&quot;", "\"",
+                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+                // Any entity not handled above, but &amp;, is dropped. It matches '&' plus 2–6
+                // characters plus ';', so text such as "a&b;" is cut as well. This must come after
+                // the named rules so they still get their turn. &amp; is decoded last, so the '&'
+                // it gives is not read as the start of another entity.
+                result = System.Text.RegularExpressions.Regex.Replace(result,
+                         @"&(?!amp;)(.{2,6});", string.Empty,
+                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+                result = System.Text.RegularExpressions.Regex.Replace(result,
+                         @"&amp;", "&",
                          System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 result = result.Replace("\n", "\r");
@@ -553,14 +555,17 @@ namespace PrinoVex.Recovery.OST
 
         /// <summary>
         /// Keeps only the final part of the stored name, then checks that the full path still lies
-        /// inside the folder. For example, "..\\x.dat" becomes "x.dat". A name that is empty or
-        /// made only of separators resolves to the folder itself, which the trailing-separator
-        /// check turns away with an IOException.
+        /// inside the folder. For example, "..\\x.dat" becomes "x.dat". A name that is already on
+        /// disk is placed in the first numbered subfolder that does not hold it. A name that is
+        /// empty or made only of separators resolves to the folder itself, which the
+        /// trailing-separator check turns away with an IOException.
         /// </summary>
         private static String GetAttachmentPath(String p_strDir, String p_strFileName)
         {
             String l_strName = Path.GetFileName(p_strFileName);
             String l_strPath = p_strDir + "\\" + l_strName;
+            for (int l_iCopy = 1; File.Exists(l_strPath); l_iCopy++)
+                l_strPath = Directory.CreateDirectory(p_strDir + "\\" + l_iCopy).FullName + "\\" + l_strName;
             // The trailing separator is what makes the prefix test exact. Without it, a folder
             // named "Attachment2" would also pass as lying under "Attachment".
             String l_strBase = Path.GetFullPath(p_strDir.TrimEnd('\\') + "\\");
@@ -601,10 +606,13 @@ namespace PrinoVex.Recovery.OST
                     return (listener.StructureRoot);
                 }
             }
-            catch (System.Exception)
-            { }
-            // A parse failure of any kind comes back as null, not as an exception. The next step
-            // gets that null.
+            catch (System.Exception e)
+            {
+                MainControl.m_objLogFile.Error("ParseRtf");
+                MainControl.m_objLogFile.Error(e.Message);
+            }
+            // A parse failure of any kind is logged and comes back as null, not as an exception.
+            // The next step gets that null.
             return null;
         }
 
@@ -787,7 +795,7 @@ namespace PrinoVex.Recovery.OST
                                 File.WriteAllBytes(attPath, allAttachmentData);
                                 l_obj_Cal.obj_arrAttachmentPath.Add(attPath);
                             }
-                            catch (Exception) { continue; }
+                            catch (Exception e) { MainControl.m_objLogFile.Error(e.Message); continue; }
                         }
                         catch (Exception e)
                         {
@@ -815,9 +823,11 @@ namespace PrinoVex.Recovery.OST
 
 
 
-                    StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf");
-                    l_tw.Write(p_objCal.RTFBody);
-                    l_tw.Close();
+                    using (StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf"))
+                    {
+                        l_tw.Write(p_objCal.RTFBody);
+                        l_tw.Close();
+                    }
 
                     RtfVisualImageAdapter l_s_image_adapter = new RtfVisualImageAdapter(settings.ImageFileNamePattern, settings.ImageFormat);
 
@@ -882,9 +892,11 @@ namespace PrinoVex.Recovery.OST
 
 
 
-                    StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf");
-                    l_tw.Write(p_objTask.RTFBody);
-                    l_tw.Close();
+                    using (StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf"))
+                    {
+                        l_tw.Write(p_objTask.RTFBody);
+                        l_tw.Close();
+                    }
 
                     RtfVisualImageAdapter l_s_image_adapter = new RtfVisualImageAdapter(settings.ImageFileNamePattern, settings.ImageFormat);
 
@@ -912,7 +924,7 @@ namespace PrinoVex.Recovery.OST
                             allAttachmentData = att.AsArray;
                             attFileName = att.FileName;
                             // Builds the folder path inline but gives the same folder as the other
-                            // item types, so names clash across types here too.
+                            // item types.
                             if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "Attachment"))
                                 Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Attachment");
 
@@ -922,7 +934,7 @@ namespace PrinoVex.Recovery.OST
                                 File.WriteAllBytes(attPath, allAttachmentData);
                                 l_obj_Task.obj_arrTaskAttachPath.Add(attPath);
                             }
-                            catch (Exception) { continue; }
+                            catch (Exception e) { MainControl.m_objLogFile.Error(e.Message); continue; }
                         }
                         catch (Exception e)
                         {
@@ -1025,7 +1037,7 @@ namespace PrinoVex.Recovery.OST
                                 File.WriteAllBytes(attPath, allAttachmentData);
                                 l_obj_Journal.obj_ArrayList.Add(attPath);
                             }
-                            catch (Exception) { continue; }
+                            catch (Exception e) { MainControl.m_objLogFile.Error(e.Message); continue; }
                         }
                         catch (Exception e)
                         {
@@ -1051,9 +1063,11 @@ namespace PrinoVex.Recovery.OST
 
 
 
-                    StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf");
-                    l_tw.Write(p_objJournal.RTFBody);
-                    l_tw.Close();
+                    using (StreamWriter l_tw = new StreamWriter(l_s_BaseDirectory + "\\Temp.rtf"))
+                    {
+                        l_tw.Write(p_objJournal.RTFBody);
+                        l_tw.Close();
+                    }
                     RtfVisualImageAdapter l_s_image_adapter = new RtfVisualImageAdapter(settings.ImageFileNamePattern, settings.ImageFormat);
 
                     IRtfGroup rtfStructure = ParseRtf(l_s_BaseDirectory + "\\Temp.rtf");

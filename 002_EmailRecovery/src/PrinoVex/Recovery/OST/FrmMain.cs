@@ -151,13 +151,14 @@ namespace PrinoVex.Recovery.OST
             progressBar.Value = se.StatusPercent;
             progressPercentLabel.Text = se.StatusPercent.ToString() + "%";
             // 100 marks the end of a run: it hides the bar, shows the final status and turns the
-            // file and export items back on.
+            // file and export items back on while a file is still loaded.
             if (se.StatusPercent == 100)
             {
                 progressPercentLabel.Text = "";
                 progressStatusLabel.Text = se.StrStatus;
                 progressBar.Visible = false;
-                enableAllControls();
+                if (m_objMainCntrl != null)
+                    enableAllControls();
             }
             // 0 hides the bar without re-enabling controls, so a run that reports 0 leaves the
             // export items disabled.
@@ -487,7 +488,6 @@ namespace PrinoVex.Recovery.OST
                 IFormatter objFormatter = new BinaryFormatter();
                 objStreamObj = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
 
-                objFormatter.Deserialize(objStreamObj);
                 objPSTReaderObj = (PSTReader32Bit)objFormatter.Deserialize(objStreamObj);
             }
             catch
@@ -550,9 +550,9 @@ namespace PrinoVex.Recovery.OST
                         Util.ShowAlert(Settings.GetSettingValue("AppName"), "Another work in progress, Please wait till it finish.");
                         return;
                     }
-                    // Blocks export only when no file has ever been picked and no export option
-                    // has ever been run.
-                    if ((m_StrFilePath == null) && (m_iSelectedOption == -1))
+                    // Blocks export when no file has ever been picked and no export option has ever
+                    // been run, or when the file has been closed since.
+                    if (((m_StrFilePath == null) && (m_iSelectedOption == -1)) || (m_objMainCntrl == null))
                     {
                         Util.ShowAlert(Settings.GetSettingValue("AppName"), "Please load/scan the OST file before using the selected export option.");
                         return;
@@ -607,7 +607,7 @@ namespace PrinoVex.Recovery.OST
                     Util.ShowAlert(Settings.GetSettingValue("AppName"), "Another work in progress, Please wait till it finish.");
                     return;
                 }
-                if ((m_StrFilePath == null) && (m_iSelectedOption == -1))
+                if (((m_StrFilePath == null) && (m_iSelectedOption == -1)) || (m_objMainCntrl == null))
                 {
                     Util.ShowAlert(Settings.GetSettingValue("AppName"), "Please load/scan the OST file before using the selected export option.");
                     return;
@@ -648,7 +648,7 @@ namespace PrinoVex.Recovery.OST
                     Util.ShowAlert(Settings.GetSettingValue("AppName"), "Another work in progress, Please wait till it finish.");
                     return;
                 }
-                if ((m_StrFilePath == null) && (m_iSelectedOption == -1))
+                if (((m_StrFilePath == null) && (m_iSelectedOption == -1)) || (m_objMainCntrl == null))
                 {
                     Util.ShowAlert(Settings.GetSettingValue("AppName"), "Please load/scan the OST file before using the selected export option.");
                     return;
@@ -707,9 +707,9 @@ namespace PrinoVex.Recovery.OST
             }
             progressBar.Value = 0;
             progressPercentLabel.Text = "0 %";
-            // Only a sender whose text is "Close" resets the status to "Ready"; other callers keep
-            // the last status message.
-            if (sender.ToString().CompareTo("Close") == 0)
+            // Only a sender whose text is "Close" (or the menu's "&Close") resets the status to
+            // "Ready"; other callers keep the last status message.
+            if (sender.ToString().Replace("&", "").CompareTo("Close") == 0)
             {
                 progressStatusLabel.Text = "Ready";
             }
