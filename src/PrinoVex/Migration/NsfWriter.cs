@@ -54,8 +54,8 @@ namespace PrinoVex.Migration
             string strReplace = "";
             try
             {
-                NotesSession m_LotesNotesSession = loadRequiredAssemblies(p_strDestinationPath);
-                NotesDatabase m_NotesDatabase = createNSF(p_strDestinationPath, m_LotesNotesSession);
+                NotesSession notesSession = loadRequiredAssemblies(p_strDestinationPath);
+                NotesDatabase notesDatabase = createNSF(p_strDestinationPath, notesSession);
 
                 strFolderPath = p_objMail.strFolderName;
 
@@ -90,7 +90,7 @@ namespace PrinoVex.Migration
                     m_objLogFile.Error("Folder name p_objMail.strFolderName is null, folder not created.");
                     return;
                 }
-                NotesDocument MailDoc = m_NotesDatabase.CreateDocument();
+                NotesDocument MailDoc = notesDatabase.CreateDocument();
                 bool isAssigned = assigningPropertiesToMailDoc(MailDoc, p_objMail, strReplace);
                 if (isAssigned)
                 {
@@ -116,8 +116,8 @@ namespace PrinoVex.Migration
             string strReplace = "";
             try
             {
-                NotesSession m_LotesNotesSession = loadRequiredAssemblies(p_strDestinationPath);
-                NotesDatabase m_NotesDatabase = createNSF(p_strDestinationPath, m_LotesNotesSession);
+                NotesSession notesSession = loadRequiredAssemblies(p_strDestinationPath);
+                NotesDatabase notesDatabase = createNSF(p_strDestinationPath, notesSession);
                 if (!string.IsNullOrEmpty(p_objCal.strFolderPath))
                 {
                     strFolderPath = p_objCal.strFolderPath;
@@ -130,7 +130,7 @@ namespace PrinoVex.Migration
                     m_objLogFile.Error("Folder name p_objCal.strFolderPath is null, folder not created");
                     return;
                 }
-                NotesDocument CalDoc = m_NotesDatabase.CreateDocument();
+                NotesDocument CalDoc = notesDatabase.CreateDocument();
                 bool isAssigned = assigningPropertiesToCalDoc(CalDoc, p_objCal, strReplace);
                 if (isAssigned)
                 {
@@ -186,8 +186,8 @@ namespace PrinoVex.Migration
             string strReplace = "";
             try
             {
-                NotesSession m_LotesNotesSession = loadRequiredAssemblies(p_strDestinationPath);
-                NotesDatabase m_NotesDatabase = createNSF(p_strDestinationPath, m_LotesNotesSession);
+                NotesSession notesSession = loadRequiredAssemblies(p_strDestinationPath);
+                NotesDatabase notesDatabase = createNSF(p_strDestinationPath, notesSession);
                 if (!string.IsNullOrEmpty(obj_Task.strFolderName))
                 {
                     strFolderPath = obj_Task.strFolderName;
@@ -200,7 +200,7 @@ namespace PrinoVex.Migration
                     m_objLogFile.Error("Folder name obj_Task.strFolderName is null.Folder not created.");
                     return;
                 }
-                NotesDocument TaskDoc = m_NotesDatabase.CreateDocument();
+                NotesDocument TaskDoc = notesDatabase.CreateDocument();
                 bool isAssigned = assigningPropertiesToTaskDoc(TaskDoc, obj_Task, strReplace);
             }
             catch (Exception ex)
@@ -1050,13 +1050,13 @@ namespace PrinoVex.Migration
         {
             // Reads the Notes version from the registry, then loads the matching interop assembly
             // and returns its session. Returns null if either step throws.
-            NotesSession m_LotesNotesSession = null;
+            NotesSession notesSession = null;
             try
             {
                 m_LotusNotesVer = readRegistry();
-                m_LotesNotesSession = loadDominoAssembly();
+                notesSession = loadDominoAssembly();
                 m_objLogFile.Info("Able to load the assemblies:::");
-                return m_LotesNotesSession;
+                return notesSession;
             }
             catch (Exception exc)
             {
@@ -1072,7 +1072,7 @@ namespace PrinoVex.Migration
         /// </summary>
         /// <param name="p_strDestinationPath">The destination path of the NSF</param>
         /// <returns>NotesDatabase</returns> 
-        private NotesDatabase createNSF(string p_strDestinationPath, NotesSession m_LotesNotesSession)
+        private NotesDatabase createNSF(string p_strDestinationPath, NotesSession notesSession)
         {
             NotesDatabase ReturnValue = null;
             try
@@ -1083,8 +1083,8 @@ namespace PrinoVex.Migration
                 // nothing is written into the template.
                 if (!File.Exists(p_strDestinationPath))
                 {
-                    mailDBNAme = m_LotesNotesSession.GetEnvironmentString("DefaultMailTemplate", true);
-                    m_NotesDatabase = m_LotesNotesSession.GetDatabase("", mailDBNAme.Trim(), false);
+                    mailDBNAme = notesSession.GetEnvironmentString("DefaultMailTemplate", true);
+                    m_NotesDatabase = notesSession.GetDatabase("", mailDBNAme.Trim(), false);
                     ReturnValue = m_NotesDatabase.CreateCopy("", p_strDestinationPath, 13369344);
                     
                     ReturnValue.Title = "Converted NSF";
@@ -1093,7 +1093,7 @@ namespace PrinoVex.Migration
                 }
                 else
                 {
-                    m_NotesDatabase = m_LotesNotesSession.GetDatabase("", p_strDestinationPath, false);
+                    m_NotesDatabase = notesSession.GetDatabase("", p_strDestinationPath, false);
                 }
             }
             catch (Exception exc)
@@ -1207,8 +1207,8 @@ namespace PrinoVex.Migration
             string strReplace = "";
             try
             {
-                NotesSession m_LotesNotesSession = loadRequiredAssemblies(p_strDestinationPath);
-                NotesDatabase m_NotesDatabase = createNameNSF(p_strDestinationPath, m_LotesNotesSession);
+                NotesSession notesSession = loadRequiredAssemblies(p_strDestinationPath);
+                NotesDatabase notesDatabase = createNameNSF(p_strDestinationPath, notesSession);
                 if (!string.IsNullOrEmpty(p_objContacts.strFolderPath))
                 {
                     strFolderPath = p_objContacts.strFolderPath;
@@ -1221,7 +1221,7 @@ namespace PrinoVex.Migration
                     m_objLogFile.Error("Folder name p_objContacts.strFolderPath is null, folder no created.");
                     return;
                 }
-                NotesDocument ContactDoc = m_NotesDatabase.CreateDocument();
+                NotesDocument ContactDoc = notesDatabase.CreateDocument();
                 bool isAssigned = false;
                 // Distribution lists become Group documents, and everything else becomes a Person
                 // document.
@@ -1284,8 +1284,8 @@ namespace PrinoVex.Migration
             string strReplace = "";
             try
             {
-                NotesSession m_LotesNotesSession = loadRequiredAssemblies(p_strDestinationPath);
-                NotesDatabase m_NotesDatabase = createJournalNSF(p_strDestinationPath, m_LotesNotesSession);
+                NotesSession notesSession = loadRequiredAssemblies(p_strDestinationPath);
+                NotesDatabase notesDatabase = createJournalNSF(p_strDestinationPath, notesSession);
                 if (!string.IsNullOrEmpty(p_objJournal.strFolderPath))
                 {
                     strFolderPath = p_objJournal.strFolderPath;
@@ -1298,7 +1298,7 @@ namespace PrinoVex.Migration
                     m_objLogFile.Error("Folder name p_objJournal.strFolderName is null.Folder not created.");
                     return;
                 }
-                NotesDocument JourDoc = m_NotesDatabase.CreateDocument();
+                NotesDocument JourDoc = notesDatabase.CreateDocument();
                 bool isAssigned = false;
                 isAssigned = assigningPropertiesToJourDoc(JourDoc, p_objJournal, strReplace);
             }
