@@ -1051,9 +1051,9 @@ namespace EmailRecovery
         private void populateTree()
         {
             PrinoVex.Recovery.Email.Folder folderobj = null;
-            PrinoVex.Recovery.Email.Folder EditfolderObj = null;
-            PrinoVex.Recovery.Email.Folder p_IPMSubTreeFolderObj = null;
-            PrinoVex.Recovery.Email.Folder p_TopOFPersonalFolder = null;
+            PrinoVex.Recovery.Email.Folder rootFolderObj = null;
+            PrinoVex.Recovery.Email.Folder mailboxRootFolderObj = null;
+            PrinoVex.Recovery.Email.Folder topOfPersonalFoldersObj = null;
             int i = 0;
 
             if (pstReaderGenericObj == null)
@@ -1063,14 +1063,14 @@ namespace EmailRecovery
 
             try
             {
-                pstReaderGenericObj.GetFolderObject(out EditfolderObj, "8354");
-                for (i = 0; (null != EditfolderObj) && EditfolderObj.GetFolder(i, out folderobj) && (i < EditfolderObj.TotalRecoverableSubfolders); i++)
+                pstReaderGenericObj.GetFolderObject(out rootFolderObj, "8354");
+                for (i = 0; (null != rootFolderObj) && rootFolderObj.GetFolder(i, out folderobj) && (i < rootFolderObj.TotalRecoverableSubfolders); i++)
                 {
                     if (null != folderobj)
                     {
                         if (folderobj.Name == "Top of Personal Folders" || (folderobj.FolderID == 32802 && folderobj.ParentID == 290))
                         {
-                            p_TopOFPersonalFolder = folderobj;
+                            topOfPersonalFoldersObj = folderobj;
                             break;
                         }
                     }
@@ -1079,19 +1079,19 @@ namespace EmailRecovery
                     {
                         if (folderobj.Name == "Root - Mailbox" || (folderobj.FolderID == 8354 && folderobj.ParentID == 290))
                         {
-                            p_IPMSubTreeFolderObj = folderobj;
+                            mailboxRootFolderObj = folderobj;
                             break;
                         }
                     }
                 }
 
-                for (i = 0; (null != p_IPMSubTreeFolderObj) && p_IPMSubTreeFolderObj.GetFolder(i, out folderobj) && (i < p_IPMSubTreeFolderObj.TotalRecoverableSubfolders); i++)
+                for (i = 0; (null != mailboxRootFolderObj) && mailboxRootFolderObj.GetFolder(i, out folderobj) && (i < mailboxRootFolderObj.TotalRecoverableSubfolders); i++)
                 {
                     if (null != folderobj)
                     {
                         if (folderobj.Name == "IPM_SUBTREE" || (folderobj.FolderID == 8514 && folderobj.ParentID == 8354))
                         {
-                            p_TopOFPersonalFolder = folderobj;
+                            topOfPersonalFoldersObj = folderobj;
                             break;
                         }
                     }
@@ -1100,18 +1100,18 @@ namespace EmailRecovery
                 folderTree.Nodes.Clear();
                 System.Windows.Forms.TreeNode TreeRootNode = folderTree.Nodes.Add("Top of Personal Folders", "Top of Personal Folders", "Outlook.ico", "Outlook.ico");
 
-                if ((null == p_TopOFPersonalFolder) && (null != EditfolderObj))
+                if ((null == topOfPersonalFoldersObj) && (null != rootFolderObj))
                 {
-                    p_TopOFPersonalFolder = EditfolderObj;
+                    topOfPersonalFoldersObj = rootFolderObj;
                 }
 
-                if (null != p_TopOFPersonalFolder)
+                if (null != topOfPersonalFoldersObj)
                 {
-                    TreeRootNode.Text = p_TopOFPersonalFolder.Name;
-                    TreeRootNode.Tag = p_TopOFPersonalFolder;
+                    TreeRootNode.Text = topOfPersonalFoldersObj.Name;
+                    TreeRootNode.Tag = topOfPersonalFoldersObj;
                 }
                 TreeRootNode.ToolTipText = "Top of Personal Folders";
-                addFolder(p_TopOFPersonalFolder, TreeRootNode);
+                addFolder(topOfPersonalFoldersObj, TreeRootNode);
 
                 TreeRootNode.Expand();
                 TreeRootNode.TreeView.Sort();
@@ -1199,8 +1199,6 @@ namespace EmailRecovery
                 string imgKey = "";
                 while ((p_ParentFolderObj != null) && p_ParentFolderObj.GetFolder(i, out folderobj) && (i < p_ParentFolderObj.TotalRecoverableSubfolders))
                 {
-                    int iCount = folderobj.TotalRecoverableEmails;
-                    iCount = iCount + 0;
                     if (null != folderobj)
                     {
                         imgKey = "";
@@ -1385,15 +1383,15 @@ namespace EmailRecovery
         {
             try
             {
-                char[] c = System.IO.Path.GetInvalidFileNameChars();
+                char[] invalidChars = System.IO.Path.GetInvalidFileNameChars();
                 if (String.IsNullOrEmpty(fileName))
                 {
                     return null;
                 }
 
-                foreach (char i in c)
+                foreach (char invalidChar in invalidChars)
                 {
-                    fileName = fileName.Replace(i, '_');
+                    fileName = fileName.Replace(invalidChar, '_');
                 }
 
                 return fileName;
@@ -2323,7 +2321,7 @@ namespace EmailRecovery
                 return null;
             }
             System.IO.Stream objStream = null;
-            PrinoVex.Recovery.Email.PSTReader32Bit p_objIntegrityChecker = null;
+            PrinoVex.Recovery.Email.PSTReader32Bit objPSTReader = null;
             try
             {
                 IFormatter formatter = new BinaryFormatter();
@@ -2336,7 +2334,7 @@ namespace EmailRecovery
                 }
                 else
                 {
-                    p_objIntegrityChecker = (PrinoVex.Recovery.Email.PSTReader32Bit)formatter.Deserialize(objStream);
+                    objPSTReader = (PrinoVex.Recovery.Email.PSTReader32Bit)formatter.Deserialize(objStream);
                 }
             }
             catch
@@ -2349,7 +2347,7 @@ namespace EmailRecovery
                     objStream.Close();
                 }
             }
-            return p_objIntegrityChecker;
+            return objPSTReader;
         }
 
         /// <summary>

@@ -687,7 +687,7 @@ namespace PrinoVex.Recovery.OST
         /// </summary>
         internal void closeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int length;
+            int index;
             if (m_bWorkInProgressFlag)
             {
                 if (Util.ShowAlert(Settings.GetSettingValue("AppName"), "Are you sure you would like to cancel the current activity and close the application? Click Yes to close the product else No to continue.", PrinoVex.Gadgets.Choice.YESNO) == DialogResult.No)
@@ -729,10 +729,10 @@ namespace PrinoVex.Recovery.OST
                 // Strips the " (file.ost)" suffix added by SetHeaderTitle. For example, "App1.0 -
                 // Full Version  (a.ost)" becomes "App1.0 - Full Version  ". The title is left as
                 // is when there is no "(" or the Close item is disabled.
-                length = this.Text.IndexOf("(");
-                if ((length != -1) && (closeToolStripMenuItem.Enabled == true))
+                index = this.Text.IndexOf("(");
+                if ((index != -1) && (closeToolStripMenuItem.Enabled == true))
                 {
-                    this.Text = this.Text.Substring(0, length);
+                    this.Text = this.Text.Substring(0, index);
                 }
             }
             disableAllControls();
