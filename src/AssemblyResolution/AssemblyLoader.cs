@@ -16,8 +16,7 @@ namespace AssemblyResolution
                 // Set before subscribing so later calls never attach the handler twice and
                 // resolution is not duplicated.
                 isRegistered = true;
-                AppDomain e = AppDomain.CurrentDomain;
-                e.AssemblyResolve += ResolveAssembly;
+                AppDomain.CurrentDomain.AssemblyResolve += ResolveAssembly;
             }
         }
 
@@ -48,17 +47,17 @@ namespace AssemblyResolution
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string GetSimpleName(string e)
+        private static string GetSimpleName(string assemblyName)
         {
             // Keeps only the text before the first comma, so a full name with version and culture
             // reduces to its bare name; a name without a comma is returned trimmed.
-            string m = e.Trim();
-            int o = m.IndexOf(',');
-            if (o >= 0)
+            string name = assemblyName.Trim();
+            int comma = name.IndexOf(',');
+            if (comma >= 0)
             {
-                m = m.Substring(0, o);
+                name = name.Substring(0, comma);
             }
-            return m;
+            return name;
         }
     }
 }

@@ -174,9 +174,9 @@ namespace PrinoVex.Recovery.OST
 
                 l_obj_Mail1.dtSentOn = p_ItemObj.SentOn;
 
-                l_obj_Mail1.iSensitivity = Convert.ToInt32(p_ItemObj.Sensitivity);
+                l_obj_Mail1.iSensitivity = p_ItemObj.Sensitivity;
 
-                l_obj_Mail1.iImportance = (int)p_ItemObj.Importance;
+                l_obj_Mail1.iImportance = p_ItemObj.Importance;
 
                 if (p_ItemObj.Attachments != null && p_ItemObj.Attachments.Count > 0)
                 {
@@ -873,8 +873,8 @@ namespace PrinoVex.Recovery.OST
 
                 l_obj_Task.strFolderName = p_strFolderPath;
 
-                l_obj_Task.iImportance = (int)p_objTask.Importance;
-                l_obj_Task.iSensitivity = (int)p_objTask.Sensitivity;
+                l_obj_Task.iImportance = p_objTask.Importance;
+                l_obj_Task.iSensitivity = p_objTask.Sensitivity;
                 l_obj_Task.isRecurring = p_objTask.IsRecurring;
 
                 if (!String.IsNullOrEmpty(p_objTask.RTFBody))
